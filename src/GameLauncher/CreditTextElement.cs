@@ -23,8 +23,6 @@ namespace GameLauncher
             // A zero size means no buffer exists, so drawing is skipped.
             if( mWidth > 0 && mHeight > 0 )
             {
-                Rectangle rDest = Rectangle.FromLTRB
-                    ( pt.X , pt.Y , pt.X + (int)mTextSize.Width , pt.Y + (int)mTextSize.Height );
                 g.DrawImage( mBuffer , pt );
             }
         }
@@ -54,9 +52,9 @@ namespace GameLauncher
                     gSrc.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
                     using( GraphicsPath gp = new GraphicsPath() )
                     {
-                        Rectangle rectStr = Rectangle.FromLTRB( 0 , 0 , (int)mTextSize.Width , (int)mTextSize.Height );
-                        // Style 1 is FontStyle.Bold. The layout rectangle matches the bitmap size.
-                        gp.AddString( mText , mFont.FontFamily , 1 , mFont.Size , rectStr , mStrFmt );
+                        Rectangle rectStr = Rectangle.FromLTRB( 0 , 0 , w , h );
+                        // The layout rectangle matches the bitmap size.
+                        gp.AddString( mText , mFont.FontFamily , (int)FontStyle.Bold , mFont.Size , rectStr , mStrFmt );
                         // Stroked before filling, so the white fill covers the inner half of the
                         // pen and only the outer edge shows.
                         gSrc.DrawPath( mPen , gp );
@@ -65,8 +63,8 @@ namespace GameLauncher
                     }
                 }
 
-                mWidth = (int)mTextSize.Width;
-                mHeight = (int)mTextSize.Height;
+                mWidth = w;
+                mHeight = h;
             }
             else
             {
