@@ -15,18 +15,14 @@ namespace FMOD
             if (IntPtr.Size != 4)
                 return RESULT.ERR_FILE_BAD;
 
-            RESULT result = RESULT.OK;
-
             IntPtr rawSystem = new IntPtr();
 
-            System newSystem = null;
-
-            result = FMOD_System_Create(ref rawSystem);
+            RESULT result = FMOD_System_Create(ref rawSystem);
 
             // On failure system keeps its previous value.
             if (result != RESULT.OK) return result;
 
-            newSystem = new System();
+            System newSystem = new System();
             newSystem.setRaw(rawSystem);
 
             system = newSystem;
