@@ -26,11 +26,11 @@ namespace GameLauncher
             // 0 wraps to 65535 and the copy then fails.
             t.length = (ushort)(BitConverter.ToUInt16(buffer, startIndex) - 1);
             startIndex += 2;
-            var textString = new byte[t.length];
-            Array.Copy(buffer, startIndex, textString, 0, t.length);
+            var textBytes = new byte[t.length];
+            Array.Copy(buffer, startIndex, textBytes, 0, t.length);
             for (int i = 0; i < t.length; i++)
-                textString[i] ^= 0x5B;
-            t.text = Encoding.UTF8.GetString(textString);
+                textBytes[i] ^= 0x5B;
+            t.text = Encoding.UTF8.GetString(textBytes);
             return t;
         }
 
